@@ -38,7 +38,7 @@ public class DrivingRules : MonoBehaviour {
 	
 		// Fraction of bay corner triggers occupied, 0 to 1. With 3 of 4 inside this is 0.75.
 		parkingSignStatus = parkingStatus/4;
-		if(Application.loadedLevel == 2) {
+		if(Application.loadedLevel == 1) {
 			// The lerp eases the UI fill toward the target instead of snapping it.
 			GMObj.ParkingSign.fillAmount = Mathf.Lerp (GMObj.ParkingSign.fillAmount,parkingSignStatus,Time.deltaTime*5);
 		}

@@ -90,6 +90,11 @@ public class INAPP : MonoBehaviour, IStoreListener
         {
             InitializePurchasing();
         }
+        else
+        {
+            // The store stays initialized across scenes, so a later scene's labels get its prices here.
+            GettingPrices();
+        }
     }
     void Update()
     {

@@ -2112,8 +2112,7 @@ public class MainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same flow paid in cash. When cash is short, the garage resets to car 0, not to the last
-	/// owned car.
+	/// Same flow paid in cash.
 	/// </summary>
 	public void BuyThroughCash()
 	{
@@ -2137,7 +2136,7 @@ public class MainMenu : MonoBehaviour
 			toStoreValue=2;
 			ShopWindow.SetActive(true);
 			GarageWindow.SetActive (false);
-			carValue = 0;
+			carValue = tempCarValue;
 			CarDecisionFunc ();
 			AnotherFunction ();
 			PlayerPrefs.SetInt("WhichCar",carValue);
@@ -2202,9 +2201,9 @@ public class MainMenu : MonoBehaviour
 	
 	/// <summary>
 	/// Moves the daily-reward streak on from the gap since the stored "PlayDate". A gap of one
-	/// whole day (1 ≤ Days &lt; 2) saves the current time and unlocks the next claim. A gap above
-	/// two days resets the streak to day 0. Any other gap, including less than a day, only redraws
-	/// the claimed state and unlocks nothing.
+	/// whole day (1 ≤ Days &lt; 2) saves the current time and unlocks the next claim. A gap of two
+	/// days or more resets the streak to day 0. A gap of less than a day only redraws the claimed
+	/// state and unlocks nothing.
 	/// </summary>
 	public void dayCheck()
 	{
@@ -2227,7 +2226,7 @@ public class MainMenu : MonoBehaviour
             ClaimHandler();
             isdailyrewardready = true;
         }
-        else if (diff.Days > 2)
+        else if (diff.Days >= 2)
         {
             // The reset clears both the saved value and the field, so ClaimHandler below draws day
             // 0 with nothing marked claimed.

@@ -99,7 +99,7 @@ public class MyGameManager : MonoBehaviour
 	public string[] EnglishSTT, ChineseSTT, FrenchSTT,SpanishSTT,RussianSTT,ArabicSTT;
 	public GameObject[] MistakesBars;
 	int MistakesValue = 5;
-	bool MistakeCount = true;
+	bool MistakeCount = false;
 	public GameObject MistakesObject;
 	public GameObject[] DamageStatsother;
 	bool MistakesBool;
@@ -266,7 +266,7 @@ public class MyGameManager : MonoBehaviour
 			MulCanvas.SetActive(true);
 			lobbybutton.SetActive(true);
 		}
-		// MistakeCount already starts true, so this branch leaves it true.
+		// The no-mistake purchase turns the mistakes count off.
 		if (PlayerPrefs.GetInt("nomistake") == 1)
 		{
 			MistakeCount = true;
@@ -2289,7 +2289,7 @@ public class MyGameManager : MonoBehaviour
 		{
 			if(Social.localUser.authenticated)
 			{
-				Social.ReportScore(CurrentCash, "YOUR_PLAY_GAMES_LEADERBOARD_ID", success =>{});
+				Social.ReportScore(CurrentCash, LeaderDrivingSchool.leaderboard_driving_points, success =>{});
 			}
 		}
 		if(LevelValue == 3)
@@ -2303,7 +2303,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					if(Social.localUser.authenticated)
 				{
-					Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_1",100.00f,success=>{});
+					Social.ReportProgress(LeaderDrivingSchool.achievement_road_learner,100.00f,success=>{});
 				}
 			}
 		}
@@ -2317,7 +2317,7 @@ public class MyGameManager : MonoBehaviour
 			{
 				if(Social.localUser.authenticated)
 				{
-					Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_2",100.00f,success=>{});
+					Social.ReportProgress(LeaderDrivingSchool.achievement_safe_driver,100.00f,success=>{});
 				}
 			}
 		}
@@ -2331,7 +2331,7 @@ public class MyGameManager : MonoBehaviour
 			{
 				if(Social.localUser.authenticated)
 				{
-					Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_3",100.00f,success=>{});
+					Social.ReportProgress(LeaderDrivingSchool.achievement_risk_taker,100.00f,success=>{});
 				}
 			}
 		}
@@ -2345,7 +2345,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					if(Social.localUser.authenticated)
 					{
-						Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_4",100.00f,success=>{});
+						Social.ReportProgress(LeaderDrivingSchool.achievement_extreme_driver,100.00f,success=>{});
 					}
 				}
 			}
@@ -2359,7 +2359,7 @@ public class MyGameManager : MonoBehaviour
 			{
 				if(Social.localUser.authenticated)
 				{
-					Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_5",100.00f,success=>{});
+					Social.ReportProgress(LeaderDrivingSchool.achievement_road_master,100.00f,success=>{});
 				}
 			}
 		}
@@ -2373,7 +2373,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					if(Social.localUser.authenticated)
 					{
-						Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_6",100.00f,success=>{});
+						Social.ReportProgress(LeaderDrivingSchool.achievement_law_obeyer,100.00f,success=>{});
 					}
 				}
 			}
@@ -2387,7 +2387,7 @@ public class MyGameManager : MonoBehaviour
 			{
 				if(Social.localUser.authenticated)
 				{
-					Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_7",100.00f,success=>{});
+					Social.ReportProgress(LeaderDrivingSchool.achievement_challenge_taker,100.00f,success=>{});
 				}
 			}
 		}
@@ -2401,7 +2401,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					if(Social.localUser.authenticated)
 					{
-						Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_8",100.00f,success=>{});
+						Social.ReportProgress(LeaderDrivingSchool.achievement_eligible_instructor,100.00f,success=>{});
 					}
 				}
 			}
@@ -2415,7 +2415,7 @@ public class MyGameManager : MonoBehaviour
 			{
 				if(Social.localUser.authenticated)
 				{
-					Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_9",100.00f,success=>{});
+					Social.ReportProgress(LeaderDrivingSchool.achievement_mistake_avoider,100.00f,success=>{});
 				}
 			}
 		}
@@ -2429,7 +2429,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					if(Social.localUser.authenticated)
 					{
-						Social.ReportProgress("YOUR_PLAY_GAMES_ACHIEVEMENT_ID_10",100.00f,success=>{});
+						Social.ReportProgress(LeaderDrivingSchool.achievement_professional_driver,100.00f,success=>{});
 					}
 				}
 			}
