@@ -14,41 +14,38 @@ namespace GoogleMobileAds.Api
         public string GetMessage() => "No internet connection";
     }
 
-    public class InterstitialAd
+    public abstract class Ad
     {
         bool shown;
 
-        public static void Load(string adUnitId, AdRequest request, Action<InterstitialAd, LoadAdError> callback)
-        {
-            if (Application.internetReachability == NetworkReachability.NotReachable) callback(null, new LoadAdError());
-            else callback(new InterstitialAd(), null);
-        }
-
         public bool CanShowAd() => !shown;
 
-        public void Show()
+        protected static void Load<T>(Action<T, LoadAdError> callback) where T : Ad, new()
+        {
+            if (Application.internetReachability == NetworkReachability.NotReachable) callback(null, new LoadAdError());
+            else callback(new T(), null);
+        }
+
+        protected void Shown(string what)
         {
             shown = true;
-            Debug.Log("Interstitial ad shown");
+            Debug.Log(what + " shown");
         }
     }
 
-    public class RewardedAd
+    public class InterstitialAd : Ad
     {
-        bool shown;
+        public static void Load(string adUnitId, AdRequest request, Action<InterstitialAd, LoadAdError> callback) => Load(callback);
+        public void Show() => Shown("Interstitial ad");
+    }
 
-        public static void Load(string adUnitId, AdRequest request, Action<RewardedAd, LoadAdError> callback)
-        {
-            if (Application.internetReachability == NetworkReachability.NotReachable) callback(null, new LoadAdError());
-            else callback(new RewardedAd(), null);
-        }
-
-        public bool CanShowAd() => !shown;
+    public class RewardedAd : Ad
+    {
+        public static void Load(string adUnitId, AdRequest request, Action<RewardedAd, LoadAdError> callback) => Load(callback);
 
         public void Show(Action<Reward> userRewardEarnedCallback)
         {
-            shown = true;
-            Debug.Log("Rewarded video shown");
+            Shown("Rewarded video");
             userRewardEarnedCallback(new Reward());
         }
     }

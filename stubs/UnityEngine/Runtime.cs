@@ -68,7 +68,7 @@ namespace UnityEngine
             Save();
         }
 
-        public static void Save() => File.WriteAllLines(Path, Values.Select(p => $"{p.Key}\t{p.Value.kind}\t{p.Value.value}"));
+        static void Save() => File.WriteAllLines(Path, Values.Select(p => $"{p.Key}\t{p.Value.kind}\t{p.Value.value}"));
     }
 
     public static class Debug
