@@ -1184,7 +1184,7 @@ public class MainMenu : MonoBehaviour
 		if (PlayerPrefs.GetInt ("FT") == 0)
 		{
 			PlayerPrefs.SetInt ("ComAdCounter", -1);
-			PlayerPrefs.SetString ("PlayDate", DateTime.Now.ToString ("MM/dd/yyy hh:mm:ss", CultureInfo.InvariantCulture));
+			PlayerPrefs.SetString ("PlayDate", DateTime.Now.ToString ("MM/dd/yyy HH:mm:ss", CultureInfo.InvariantCulture));
 			PlayerPrefs.SetInt ("TotalCash",35000);
 			PlayerPrefs.SetInt ("TotalGold",50);
 			PlayerPrefs.SetString ("DrivingSide", "L");
