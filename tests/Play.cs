@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.SocialPlatforms;
@@ -22,12 +21,27 @@ public abstract class Play
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "drivingschool-tests.txt"));
         PlayerPrefs.DeleteAll();
+        NewSession();
+        NewDevice();
+        Console.SetOut(log);
+    }
+
+    /// <summary>The statics of a new process: the game started again.</summary>
+    protected static void NewSession()
+    {
         Static(typeof(Tempgarage), "isnewsession", true);
         Static(typeof(MainMenu), "onetime", true);
         Static(typeof(MainMenu), "LoginBool", false);
         Static(typeof(MainMenu), "carValue", 0);
         Static(typeof(INAPP), "m_StoreController", null);
         Static(typeof(INAPP), "m_StoreExtensionProvider", null);
+    }
+
+    static void Static(Type type, string name, object value) => type.GetField(name, Any).SetValue(null, value);
+
+    /// <summary>The stand-ins as a new device has them.</summary>
+    static void NewDevice()
+    {
         typeof(Engine).GetProperty("Quit").SetValue(null, false);
         Time.timeScale = 1;
         AudioListener.pause = false;
@@ -36,10 +50,7 @@ public abstract class Play
         Application.platform = RuntimePlatform.Android;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         SystemInfo.systemMemorySize = 4096;
-        Console.SetOut(log);
     }
-
-    static void Static(Type type, string name, object value) => type.GetField(name, Any).SetValue(null, value);
 
     protected void Do(params string[] lines)
     {
