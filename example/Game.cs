@@ -123,12 +123,12 @@ public class Game
     static GameObject Car() =>
         (GameObject)typeof(MyGameManager).GetField("PlayerCar", Members).GetValue(Script(nameof(MyGameManager)));
 
-    /// <summary>The object meets one with that tag and name: the scene's object of that name if there
-    /// is one, else a new one where it is.</summary>
+    /// <summary>The object meets one with that tag and name: the scene's active object of that name
+    /// if there is one, else a new one where it is.</summary>
     static void Contact(GameObject self, string kind, string tag, string name)
     {
         var other = name == null ? null : Find(name);
-        if (other == null)
+        if (other == null || !other.activeInHierarchy)
         {
             other = new GameObject(name ?? tag) { tag = tag == "-" ? "Untagged" : tag };
             other.transform.position = self.transform.position;

@@ -900,6 +900,7 @@ public class MyGameManager : MonoBehaviour
 			LeftLight.SetActive(true);
 			RightLight.SetActive(false);
 			RightON=false;
+			indicatorBool3=false;
 			indicatorBool2=true;
 					IndicatorSide=1;
 
@@ -922,6 +923,7 @@ public class MyGameManager : MonoBehaviour
 			RightLight.SetActive(true);
 			LeftLight.SetActive(false);
 			LeftON=false;
+			indicatorBool2=false;
 			indicatorBool3=true;
 						IndicatorSide=2;
 
