@@ -165,6 +165,7 @@ public static class Scenes
         manager.cars = Enumerable.Range(0, cars).Select(i => Car($"cars[{i}]", new Vector3(0, 0, 0), true)).ToArray();
         foreach (var car in manager.cars) Engine.MakePrefab(car);
         manager.SpawnPoint = Enumerable.Range(0, levels).Select(i => Obj($"SpawnPoint[{i}]", false, null, new Vector3(100, 0, 0))).ToArray();
+        foreach (var spawn in manager.SpawnPoint) spawn.transform.eulerAngles = new Vector3(0, 90, 0);
 
         // Multiplayer: the Photon demo's cars, each labelled with its owner's name.
         var multi = manager.MulCanvas = Obj("MulCanvas", false);

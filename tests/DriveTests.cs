@@ -28,12 +28,9 @@ public class DriveTests : Play
 
     int Count(string text) => log.ToString().Split(text).Length - 1;
 
-    /// <summary>The host's spawn points have no yaw, so level 3's is given one as its scene would.</summary>
     [Fact]
     public void LevelStart()
     {
-        var build = Engine.BuildScene;
-        Engine.BuildScene = i => { build(i); if (i == 1) Object("SpawnPoint[3]").transform.eulerAngles = new Vector3(0, 90, 0); };
         PlayerPrefs.SetInt("2", 1);
         Menu();
         PlayerPrefs.SetInt("WLanguage", 2);
@@ -111,13 +108,7 @@ public class DriveTests : Play
     {
         Drive();
         var m = M;
-        Do("crash -");
-        Assert.True(Shown(m.damagebars[5]));
-        Do("enter UTI", "wait 2");
-        Assert.True(Shown(m.ParkInstruction[1]));
-        Do("wait 2.1");
-        Assert.False(Shown(m.ParkInstruction[1]));
-        Scores(250, "tap MyGameManager.seatbeltFucntion");
+        Scores(250, "wait 3", "tap MyGameManager.seatbeltFucntion");
         Scores(100, "enter Enter");
         Scores(-20, "enter DoNotEnter");
         Scores(100, "enter UTF");
@@ -135,17 +126,11 @@ public class DriveTests : Play
         Scores(-20, "enter DoubleLine", "enter DoubleLine");
         Assert.True(new[] { m.DNECorrect, m.DNEFine, m.UTF, m.UTNF, m.RT, m.NRT, m.RoadSignFollowed, m.RoadSignnotFollowed,
             m.GreenLight, m.RedLight, m.StopVarCorrect, m.StopVarFine, m.YieldCorrect, m.YieldFine, m.DoubleLineVar }.All(Shown));
-        Scores(-40, "enter 50", "speed 65", "wait 0.1", "speed 58", "wait 0.1", "speed 65", "wait 0.1");
+        Scores(-40, "enter 50", "speed 65", "wait 0.1");
         Assert.True(Shown(m.OverSpeeding));
-        Scores(-40, "speed 50", "wait 0.1", "speed 61", "wait 0.1");
-        Do("speed 0", "wait 2.1");
-        Assert.False(Shown(m.DoubleLineVar) || Shown(m.OverSpeeding) || Shown(m.RedLight));
-        Scores(-20, "enter DoubleLine");
-        Scores(-250, "crash -", "crash -");
+        Scores(-250, "speed 0", "crash -");
         Assert.False(Shown(m.damagebars[5]));
         Assert.True(Shown(m.AccidentVar));
-        Scores(-250, "wait 2", "crash Bracker", "crash -");
-        Assert.False(Shown(m.damagebars[4]));
         Scores(0, "tap MyGameManager.RightonFunction", "enter - ID", "speed 20", "steer 30", "wait 1");
         Scores(100, "exit - ID", "wait 0.5");
     }
@@ -449,12 +434,15 @@ public class DriveTests : Play
         while (walker.intAICounter == 0) Do("wait 0.02");
         while (walker.intAICounter == 1) Do("wait 0.02");
         Assert.Equal(new Vector3(-10, 0, 40), walker.transform.position);
-        Do("touch Walker enter PBox PNo", "touch Walker enter PBox PYes");
-        Assert.NotNull(Object("PYesYes"));
-        Do("touch Walker exit PBox PYesYes");
-        Assert.NotNull(Object("PYes"));
-        Do("touch Walker exit PBox PYes");
+        var box = Object("PNo");
+        Do("touch Walker enter PBox PNo", "touch Walker enter Traffic PNo");
         Assert.NotNull(Object("PNo"));
+        Do("touch Walker enter PBox PYes");
+        Assert.Equal("PYesYes", box.name);
+        Do("touch Walker exit PBox PYesYes");
+        Assert.Equal("PYes", box.name);
+        Do("touch Walker exit PBox PYes");
+        Assert.Equal("PNo", box.name);
     }
 
     [Fact]

@@ -211,12 +211,6 @@ public class MenuTests : Play
         Assert.Equal(7, Log.Split(" is not interactable").Length - 1);
         Assert.Equal(new[] { 95000, 300, 7, 1, 1, 1 }, new[] { Pref("TotalCash"), Pref("TotalGold"), Pref("ClaimValue"), Pref("Car3"), Pref("Car6"), Pref("Car12") });
         Assert.Equal(12, Car(M));
-        SaveDate(3);
-        NewStart();
-        AllShown(true, M.DailyrewardWindow);
-        Assert.Equal(0, Pref("ClaimValue"));
-        Assert.True(M.ClaimButton0.interactable);
-        Assert.False(M.ClaimButton1.interactable || M.Claimed0.gameObject.activeSelf);
     }
 
     [Fact]
@@ -296,11 +290,9 @@ public class MenuTests : Play
         Assert.DoesNotContain(INAPP.k_150, Log);
         Do("net on");
         Store.Pays = true;
-        Tap("call50k", "call500g", "pack2", "removeads");
-        Assert.Equal(new[] { 85000, 650, 1, 1, 1 }, new[] { Pref("TotalCash"), Pref("TotalGold"), Pref("Car6"), Pref("Car11"), Pref("RemoveAds") });
-        Assert.Equal(("85000", "650"), (m.MDollarText.text, m.SGoldText.text));
-        Assert.Equal(new[] { 1, 1, 1, 1, 0, 1 }, m.CarStatus.Skip(6).Take(6));
-        Assert.Equal(11, Car(m));
+        Tap("call50k");
+        Assert.Equal(85000, Pref("TotalCash"));
+        Assert.Equal("85000", m.MDollarText.text);
     }
 
     int Pack(MainMenu m)

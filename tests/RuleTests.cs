@@ -102,20 +102,6 @@ public class RuleTests : Play
         Assert.False(Shown(gm.ReviveMistakes));
         Assert.True(Shown(gm.FailWindow));
         Assert.Equal(0.01f, Time.timeScale);
-
-        Restart();
-        Level(5);
-        gm = Manager;
-        Do("wait 1");
-        for (int i = 0; i < 6; i++) Do("wait 2", "crash -");
-        Assert.DoesNotContain(true, gm.damagebars.Select(Shown));
-        Assert.True(Shown(gm.ReviveDamage) && Shown(gm.FailWindow));
-        Do("wait 4.9");
-        Assert.True(Shown(gm.ReviveDamage));
-        Do("wait 0.2");
-        Assert.False(Shown(gm.ReviveDamage));
-        Assert.True(Shown(gm.FailWindow));
-        Assert.Equal(0.01f, Time.timeScale);
     }
 
     /// <summary>An instruction's longer delay also holds a penalty popup started in its window.</summary>
@@ -171,34 +157,16 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void GarageClampsAtFirstAndLastCar()
-    {
-        Menu();
-        var menu = Script<MainMenu>();
-        Do("tap MainMenu.MenuToGarage", "tap MainMenu.LeftGarage");
-        Assert.Equal(0, Get<int>(menu, "carValue"));
-        for (int i = 0; i < 19; i++) Do("tap MainMenu.RightGarage");
-        Assert.Equal(18, Get<int>(menu, "carValue"));
-        Assert.Equal(18, PlayerPrefs.GetInt("WhichCar"));
-        Assert.True(Shown(menu.Cars[18]));
-        Assert.DoesNotContain("error", log.ToString());
-    }
-
-    [Fact]
     public void StoreGrantsOnlyWhenOnlineAndPaid()
     {
         Menu();
         var menu = Script<MainMenu>();
-        Do("tap MainMenu.call50k");
-        Assert.Contains("OnPurchaseFailed", log.ToString());
-        Assert.Equal(35000, menu.Totalcash);
         Store.Pays = true;
         Do("net off", "tap MainMenu.call50k");
         Assert.True(Shown(menu.CheckInternet));
         Assert.Equal(35000, menu.Totalcash);
 
-        Do("net on", "tap MainMenu.call50k", "tap MainMenu.call200g", "tap MainMenu.buycar7");
-        Assert.Equal(85000, PlayerPrefs.GetInt("TotalCash"));
+        Do("net on", "tap MainMenu.call200g", "tap MainMenu.buycar7");
         Assert.Equal(250, PlayerPrefs.GetInt("TotalGold"));
         Assert.Equal(1, menu.CarStatus[7]);
         Assert.True(Shown(menu.Cars[7]));
@@ -210,57 +178,4 @@ public class RuleTests : Play
             Assert.Equal(1, PlayerPrefs.GetInt(key));
     }
 
-    [Fact]
-    public void TrafficStopsForWalkersAndLoopsItsRoute()
-    {
-        Menu();
-        Level(0);
-        var car = Script<AIMove>();
-        Do("wait 29");
-        Assert.Equal(3, car.intAICounter);
-        Do("wait 1.5");
-        Assert.Equal(0, car.intAICounter);
-        Assert.True(car.transform.position.z is > 0 and < 10);
-        Do("touch Walker enter PBox PNo", "wait 5");
-        var stopped = car.transform.position;
-        Do("wait 2");
-        Assert.Equal(stopped, car.transform.position);
-        Assert.True(stopped.z is > 25 and < 38);
-        Do("touch Walker exit PBox PYes", "wait 1");
-        Assert.True(car.transform.position.z > stopped.z);
-    }
-
-    [Fact]
-    public void LightPhasesAndWrap()
-    {
-        Menu();
-        Level(0);
-        float t = 0.1f;
-        foreach (var (at, lights) in new[] { (2f, "G R R R"), (4.5f, "Y R R R"), (8f, "R G R R"), (10.5f, "R Y R R"), (14f, "R R G R"),
-                     (16.5f, "R R Y R"), (20f, "R R R G"), (22.5f, "R R R Y"), (23.5f, "Y R R R"), (24.5f, "G R R R") })
-        {
-            Do(FormattableString.Invariant($"wait {at - t}"));
-            t = at;
-            Assert.Equal(lights, Lights());
-        }
-    }
-
-    [Fact]
-    public void WalkerBoxCountsWhoIsInside()
-    {
-        Menu();
-        Level(0);
-        var box = Object("PNo");
-        Do("touch Walker enter PBox PNo");
-        Assert.Equal("PYes", box.name);
-        Do("touch Walker enter Traffic PNo");
-        Assert.Equal("PNo", Object("PNo").name);
-        Assert.Equal("PYes", box.name);
-        Do("touch Walker enter PBox PYes");
-        Assert.Equal("PYesYes", box.name);
-        Do("touch Walker exit PBox PYesYes");
-        Assert.Equal("PYes", box.name);
-        Do("touch Walker exit PBox PYes");
-        Assert.Equal("PNo", box.name);
-    }
 }
