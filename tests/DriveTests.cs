@@ -7,10 +7,8 @@ using Xunit;
 
 public class DriveTests : Play
 {
-    static MyGameManager M => Script<MyGameManager>();
-    static int Cash => Get<int>(M, "CurrentCash");
-    static GameObject Car => Get<GameObject>(M, "PlayerCar");
-    static float Far => M.RccCamObj.GetComponentInChildren<Camera>().farClipPlane;
+    static GameObject Car => Get<GameObject>(Manager, "PlayerCar");
+    static float Far => Manager.RccCamObj.GetComponentInChildren<Camera>().farClipPlane;
 
     void Drive(int level = 0)
     {
@@ -39,7 +37,7 @@ public class DriveTests : Play
         PlayerPrefs.SetFloat("SV", 0.25f);
         SystemInfo.systemMemorySize = 2000;
         Level(3);
-        var m = M;
+        var m = Manager;
         Assert.Equal(3, Get<int>(m, "LevelValue"));
         Assert.True(Shown(m.Levels[3]));
         Assert.False(Shown(m.Levels[2]));
@@ -68,14 +66,14 @@ public class DriveTests : Play
         SystemInfo.systemMemorySize = 3000;
         Do("tap MyGameManager.Restart");
         Assert.Equal(120, Far);
-        Assert.Same(M.Default, RenderSettings.skybox);
+        Assert.Same(Manager.Default, RenderSettings.skybox);
     }
 
     [Fact]
     public void Dashboard()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Do("tap MyGameManager.GasArrowShower", "tap MyGameManager.SeatBeltArrowShower");
         Assert.True(Shown(m.GasArrow));
         Assert.False(Shown(m.SeatBeltArrow));
@@ -107,7 +105,7 @@ public class DriveTests : Play
     public void DrivingRulesScored()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Scores(250, "wait 3", "tap MyGameManager.seatbeltFucntion");
         Scores(100, "enter Enter");
         Scores(-20, "enter DoNotEnter");
@@ -139,7 +137,7 @@ public class DriveTests : Play
     public void MistakesOnLimitedLevels()
     {
         Drive(5);
-        var m = M;
+        var m = Manager;
         Assert.True(Shown(m.MistakesObject));
         Do("tap MyGameManager.seatbeltFucntion", "tap MyGameManager.seatbeltFucntion");
         Assert.False(Shown(m.MistakesBars[5]));
@@ -154,15 +152,15 @@ public class DriveTests : Play
         Assert.False(Shown(m.ReviveMistakes) || Shown(m.FailWindow));
         PlayerPrefs.SetInt("nomistake", 1);
         Do("tap MyGameManager.Restart", "enter DoubleLine");
-        Assert.False(Shown(M.MistakesObject));
-        Assert.True(Shown(M.MistakesBars[5]));
+        Assert.False(Shown(Manager.MistakesObject));
+        Assert.True(Shown(Manager.MistakesBars[5]));
     }
 
     [Fact]
     public void TrafficSwitches()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Do("enter P1B");
         Assert.False(Shown(m.Traffics[0]));
         Do("enter P1B", "enter P2B", "enter P9B", "enter P1", "enter P3", "enter PAS1", "enter PAS7");
@@ -189,7 +187,7 @@ public class DriveTests : Play
     public void Parking()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Do("enter 1", "enter 2", "enter 3", "wait 1");
         Assert.True(Shown(m.ParkingSignBack));
         Assert.InRange(m.ParkingSign.fillAmount, 0.7f, 0.75f);
@@ -201,9 +199,9 @@ public class DriveTests : Play
         Do("speed 0", "wait 0.1");
         Assert.True(Shown(m.Completewindow));
         Do("tap MyGameManager.Restart", "speed 3", "stay Parking");
-        Assert.False(Shown(M.Completewindow));
+        Assert.False(Shown(Manager.Completewindow));
         Do("speed 0", "stay Parking");
-        Assert.True(Shown(M.Completewindow));
+        Assert.True(Shown(Manager.Completewindow));
     }
 
     [Fact]
@@ -217,7 +215,7 @@ public class DriveTests : Play
         Do("stay Parking");
         var reports = ((LocalPlatform)Social.Active).Reports;
         Assert.Equal(11050, Cash);
-        Assert.Equal(15, Get<int>(M, "CurrentGold"));
+        Assert.Equal(15, Get<int>(Manager, "CurrentGold"));
         Assert.Equal(46050, PlayerPrefs.GetInt("TotalCash"));
         Assert.Equal(65, PlayerPrefs.GetInt("TotalGold"));
         Assert.Equal(1, PlayerPrefs.GetInt("3"));
@@ -227,12 +225,12 @@ public class DriveTests : Play
         PlayerPrefs.SetInt("x2gold", 1);
         Do("platform Android", "tap MyGameManager.Restart", "tap MyGameManager.seatbeltFucntion", "stay Parking");
         Assert.Equal(10000, Cash);
-        Assert.Equal(10, Get<int>(M, "CurrentGold"));
+        Assert.Equal(10, Get<int>(Manager, "CurrentGold"));
         Assert.Equal(10000, reports[LeaderDrivingSchool.leaderboard_driving_points]);
         Assert.Equal(100, reports[LeaderDrivingSchool.achievement_road_learner]);
         Do("tap MyGameManager.GamePlayDoubleCash");
-        Assert.Equal("20000", M.CCDollarText.text);
-        Assert.Equal("66050", M.CDOllarText.text);
+        Assert.Equal("20000", Manager.CCDollarText.text);
+        Assert.Equal("66050", Manager.CDOllarText.text);
         Assert.Equal(66050, PlayerPrefs.GetInt("TotalCash"));
         Do("tap MyGameManager.Next");
         Assert.Equal(0, Application.loadedLevel);
@@ -244,7 +242,7 @@ public class DriveTests : Play
     public void FailAndRevive()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Do("wait 3");
         for (int i = 0; i < 5; i++) Do("crash -", "wait 2");
         Assert.False(Shown(m.ReviveDamage));
@@ -275,7 +273,7 @@ public class DriveTests : Play
     public void PauseResumeRestartMenu()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         int ads = Count("Interstitial ad shown");
         Do("tap MyGameManager.Pause");
         Assert.Equal(0.01f, Time.timeScale);
@@ -289,15 +287,15 @@ public class DriveTests : Play
         Assert.False(AudioListener.pause);
         Assert.True(m.DamageStatsother.All(Shown));
         Do("tap MyGameManager.Restart");
-        Assert.NotSame(m, M);
+        Assert.NotSame(m, Manager);
         Assert.Equal(1, Application.loadedLevel);
         Do("tap MyGameManager.MainMenu");
         Assert.Equal(0, Application.loadedLevel);
         Do("tap MainMenu.MultiplayerMode", "tap MyGameManager.Pause");
         Assert.Equal(ConnectionState.Connected, PhotonNetwork.connectionState);
-        Assert.False(Shown(M.MulCanvas));
+        Assert.False(Shown(Manager.MulCanvas));
         Do("tap MyGameManager.Resume");
-        Assert.True(Shown(M.MulCanvas));
+        Assert.True(Shown(Manager.MulCanvas));
         int from = log.ToString().Length;
         Do("tap MyGameManager.Restart");
         Assert.Matches("Photon disconnected(.|\n)*scene 1(.|\n)*Photon connected", log.ToString().Substring(from));
@@ -307,7 +305,7 @@ public class DriveTests : Play
     public void LevelSettings()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Do("tap MyGameManager.righthanddrive");
         Assert.Equal("R", PlayerPrefs.GetString("DrivingSide"));
         Assert.True(Shown(m.Steering1));
@@ -345,7 +343,7 @@ public class DriveTests : Play
     public void LevelShop()
     {
         Drive();
-        var m = M;
+        var m = Manager;
         Assert.Equal(Store.Prices[INAPP.pack1], m.pack1place.text);
         Assert.Equal(Store.Prices[INAPP.pack3], m.pack3place1.text);
         Assert.Equal(Store.Prices[INAPP.allvehicles], m.Allcarsplace2.text);
@@ -376,7 +374,7 @@ public class DriveTests : Play
         Menu("Sam");
         PlayerPrefs.SetInt("WhichCar", 4);
         Do("tap MainMenu.MultiplayerMode");
-        var m = M;
+        var m = Manager;
         Assert.True(Shown(m.MulCanvas) && Shown(m.lobbybutton));
         Assert.Equal(ConnectionState.Connected, PhotonNetwork.connectionState);
         Assert.Equal("MulCar4", Car.name);
@@ -464,7 +462,7 @@ public class DriveTests : Play
     {
         Drive();
         var route = Script<CheckpointSystem>();
-        var arrow = M.DirectionArrow;
+        var arrow = Manager.DirectionArrow;
         Assert.True(Shown(route.Checkpoints[0]));
         Assert.False(Shown(route.Checkpoints[1]) || Shown(route.Checkpoints[2]));
         Assert.Equal(63.43f, arrow.transform.eulerAngles.y, 1);
@@ -502,9 +500,9 @@ public class DriveTests : Play
         int total = PlayerPrefs.GetInt("TotalCash");
         Do("tap MyGameManager.GamePlayFreeCash");
         Assert.Equal(total + 500, PlayerPrefs.GetInt("TotalCash"));
-        Assert.False(Shown(M.AdnotAvailable));
+        Assert.False(Shown(Manager.AdnotAvailable));
         Do("tap MyGameManager.GamePlayFreeCash");
         Assert.Equal(total + 500, PlayerPrefs.GetInt("TotalCash"));
-        Assert.True(Shown(M.AdnotAvailable));
+        Assert.True(Shown(Manager.AdnotAvailable));
     }
 }

@@ -80,6 +80,9 @@ public abstract class Play
         Do($"press {level} MainMenu.LevelValueFunc", "wait 1", "tap MainMenu.LoadLevel", "wait 0.1");
     }
 
+    protected static MyGameManager Manager => Script<MyGameManager>();
+    protected static int Cash => Get<int>(Manager, "CurrentCash");
+
     protected static T Script<T>() where T : MonoBehaviour =>
         Engine.Objects.SelectMany(go => go.GetComponents<T>()).OrderByDescending(s => s.gameObject.activeInHierarchy).First();
 

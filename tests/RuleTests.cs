@@ -7,8 +7,6 @@ using Xunit;
 
 public class RuleTests : Play
 {
-    static MyGameManager Manager => Script<MyGameManager>();
-    static int Cash => Get<int>(Manager, "CurrentCash");
     static int Damage => Get<int>(Manager, "damageValue");
 
     static void Save(DateTime playDate, int claimValue)
