@@ -57,28 +57,27 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Nothing shows once no-ads was bought (PlayerPrefs "RemoveAds" is 1).
+	/// Nothing shows once no-ads was bought (PlayerPrefs "RemoveAds" is 1). Each show, or a show
+	/// that finds no ad loaded, requests the next one.
 	/// </summary>
 	public void ShowInterstitial()
 	{
 		if (PlayerPrefs.GetInt("RemoveAds") == 1)
 			return;
 		if (interstitial != null && interstitial.CanShowAd())
-		{
 			interstitial.Show();
-			RequestInterstitial();
-		}
+		RequestInterstitial();
 	}
 
 	/// <summary>
-	/// With no video loaded the linked scene's AdnotAvailable popup shows and nothing is paid.
+	/// With no video loaded the linked scene's AdnotAvailable popup shows, nothing is paid and
+	/// another video is requested.
 	/// </summary>
 	public void ShowRewardBasedVideo()
 	{
 		if (rewardBasedVideo != null && rewardBasedVideo.CanShowAd())
 		{
 			rewardBasedVideo.Show(reward => GiveReward());
-			RequestRewardBasedVideo();
 		}
 		else if (mmobj != null)
 		{
@@ -88,6 +87,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		{
 			mgobj.AdnotAvailable.SetActive(true);
 		}
+		RequestRewardBasedVideo();
 	}
 
 	void GiveReward()

@@ -2219,8 +2219,8 @@ public class MainMenu : MonoBehaviour
         // play gives 0, so nothing unlocks.
         if (diff.Days >= 1 && diff.Days < 2)
         {
-            // Only the day-advance branch moves the stored date forward. That makes the next
-            // unlock count from this visit, not from the first play.
+            // The stored date moves forward, so the next unlock counts from this visit, not from
+            // the first play.
             string dateTime = Convert.ToString(current, provider);
             PlayerPrefs.SetString("PlayDate", dateTime);
             ClaimHandler();
@@ -2229,7 +2229,8 @@ public class MainMenu : MonoBehaviour
         else if (diff.Days >= 2)
         {
             // The reset clears both the saved value and the field, so ClaimHandler below draws day
-            // 0 with nothing marked claimed.
+            // 0 with nothing marked claimed, and moves the stored date to this visit.
+            PlayerPrefs.SetString("PlayDate", Convert.ToString(current, provider));
             PlayerPrefs.SetInt("ClaimValue", 0);
             ClaimValue = 0;
             ClaimHandler();

@@ -591,12 +591,13 @@ public class MyGameManager : MonoBehaviour
 		RccCamObj.playerCar=PlayerCar.transform.GetComponent<RCC_CarControllerV3>();
 
 		// Free mode removes the level and the DrivingRules component from the car, so no rules are
-		// scored.
+		// scored and no mistakes counted.
 		if(PlayerPrefs.GetInt("FreeModeValue")==1){
 			Levels[LevelValue].SetActive(false);
 			DirectionArrow.gameObject.SetActive(false);
 				Destroy(PlayerCar.GetComponent<DrivingRules>());
 					MistakesObject.SetActive(false);
+					MistakesBool = false;
 		}
 		}
 		else{
@@ -2047,7 +2048,7 @@ public class MyGameManager : MonoBehaviour
 		Adobj.ShowInterstitial ();
 
 		// These level indices are the mistake-limited levels, and the same list appears in Start,
-		// Resume, LevelFailedFunc and CompleteWindow. Keep them identical, or the mistakes bar
+		// LevelFailedFunc and CompleteWindow. Keep them identical, or the mistakes bar
 		// will show on the wrong levels.
 		if (LevelValue == 5 || LevelValue == 11 || LevelValue == 17 || LevelValue == 23 || LevelValue == 29 || LevelValue >= 34)
 		{
@@ -2091,7 +2092,8 @@ public class MyGameManager : MonoBehaviour
 		Info.SetActive(false);
 		TransmissionDecision();
 		RccCamObj.GetComponentInChildren<Camera>().farClipPlane = TempCamFarValue;
-		if (LevelValue == 5 || LevelValue == 11 || LevelValue == 17 || LevelValue == 23 || LevelValue == 29 || LevelValue >= 34)
+		// The bar comes back only while mistakes are counted, as Start decided.
+		if (MistakesBool)
 		{
 			MistakesObject.SetActive(true);
 		}

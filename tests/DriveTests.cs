@@ -291,11 +291,13 @@ public class DriveTests : Play
         Assert.Equal(1, Application.loadedLevel);
         Do("tap MyGameManager.MainMenu");
         Assert.Equal(0, Application.loadedLevel);
+        PlayerPrefs.SetInt("WhichLevel", 5);
         Do("tap MainMenu.MultiplayerMode", "tap MyGameManager.Pause");
         Assert.Equal(ConnectionState.Connected, PhotonNetwork.connectionState);
         Assert.False(Shown(Manager.MulCanvas));
         Do("tap MyGameManager.Resume");
         Assert.True(Shown(Manager.MulCanvas));
+        Assert.False(Shown(Manager.MistakesObject));
         int from = log.ToString().Length;
         Do("tap MyGameManager.Restart");
         Assert.Matches("Photon disconnected(.|\n)*scene 1(.|\n)*Photon connected", log.ToString().Substring(from));

@@ -349,6 +349,11 @@ public class MenuTests : Play
         AllShown(true, M.AdnotAvailable);
         AllShown(false, M.rewarded);
         Assert.Equal(new[] { 60500, 53 }, new[] { M.Totalcash, M.TotalGold });
+        Do("net on", "wait 0.1");
+        Tap("GetFreeCash");
+        Assert.Equal(60500, Pref("TotalCash"));
+        Tap("GetFreeCash");
+        Assert.Equal(61000, Pref("TotalCash"));
     }
 
     [Fact]
@@ -409,6 +414,8 @@ public class MenuTests : Play
         Tap("FreeModeBuy");
         Assert.Equal(new[] { 1, 1, 5, 0 }, new[] { Application.loadedLevel, Pref("FreeModeValue"), Pref("WhichLevel"), Pref("Multi") });
         Assert.Null(Get<GameObject>(Script<MyGameManager>(), "PlayerCar").GetComponent<DrivingRules>());
+        for (int i = 0; i < 6; i++) Do("tap MyGameManager.seatbeltFucntion", "tap MyGameManager.seatbeltFucntion");
+        Assert.False(Shown(Script<MyGameManager>().ReviveMistakes));
         Do("tap MyGameManager.MainMenu");
         Tap("MultiplayerMode");
         Assert.Equal(new[] { 1, 0, 1 }, new[] { Application.loadedLevel, Pref("FreeModeValue"), Pref("Multi") });

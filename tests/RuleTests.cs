@@ -152,6 +152,11 @@ public class RuleTests : Play
         Assert.True(menu.ClaimButton0.interactable);
         Assert.False(menu.ClaimButton3.interactable);
         Assert.True(Get<bool>(menu, "isdailyrewardready"));
+        Do("press ClaimButton0 MainMenu.Claim0Func");
+        int cash = PlayerPrefs.GetInt("TotalCash");
+        Restart();
+        Assert.False(Script<MainMenu>().ClaimButton0.interactable);
+        Assert.Equal(new[] { 1, cash }, new[] { PlayerPrefs.GetInt("ClaimValue"), PlayerPrefs.GetInt("TotalCash") });
     }
 
     [Fact]
