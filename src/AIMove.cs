@@ -137,8 +137,8 @@ public class AIMove : MonoBehaviour
         // behind it.
         if (Physics.Raycast(sensorStart, transform.forward, out hit, sensorLength))
         {
-            // PYes and PYesYes are the names Pedestrians gives a PBox while walkers are inside it.
-            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name == "PYes" || hit.transform.name == "PYesYes")
+            // PYes, PYesYes and so on are the names Pedestrians gives a PBox while walkers are inside it.
+            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name.StartsWith("PYes"))
             {
                 Debug.DrawLine(sensorStart, hit.point, Color.blue);
                 Stop1 = true;
@@ -156,7 +156,7 @@ public class AIMove : MonoBehaviour
         sensorStart += transform.right * frontSensorSideDist;
         if (Physics.Raycast(sensorStart, transform.forward, out hit, sensorLength))
         {
-            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name == "PYes" || hit.transform.name == "PYesYes")
+            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name.StartsWith("PYes"))
             {
                 Debug.DrawLine(sensorStart, hit.point, Color.blue);
                 Stop2 = true;
@@ -173,7 +173,7 @@ public class AIMove : MonoBehaviour
         }
         if (Physics.Raycast(sensorStart, front3f, out hit, sensorLength))
         {
-            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name == "PYes" || hit.transform.name == "PYesYes")
+            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name.StartsWith("PYes"))
             {
                 Debug.DrawLine(sensorStart, hit.point, Color.blue);
                 Stop3 = true;
@@ -196,7 +196,7 @@ public class AIMove : MonoBehaviour
         sensorStart -= transform.right * frontSensorSideDist;
         if (Physics.Raycast(sensorStart, transform.forward, out hit, sensorLength))
         {
-            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name == "PYes" || hit.transform.name == "PYesYes")
+            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name.StartsWith("PYes"))
             {
                 Debug.DrawLine(sensorStart, hit.point, Color.blue);
                 Stop4 = true;
@@ -213,7 +213,7 @@ public class AIMove : MonoBehaviour
 
         if (Physics.Raycast(sensorStart, front4f, out hit, sensorLength))
         {
-            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name == "PYes" || hit.transform.name == "PYesYes")
+            if (hit.transform.tag == "Traffic" || hit.transform.tag == "Red" || hit.transform.tag == "Player" || hit.transform.tag == "Yellow" || hit.transform.name.StartsWith("PYes"))
             {
                 Debug.DrawLine(sensorStart, hit.point, Color.blue);
                 Stop5 = true;

@@ -230,7 +230,7 @@ public class DrivingRules : MonoBehaviour {
 		if(col.gameObject.tag == "P3") {
 			GMObj.P3 ();
 		}
-		if(col.gameObject.name == "PYes" || col.gameObject.name == "PYesYes") {
+		if(col.gameObject.name.StartsWith("PYes")) {
 			GMObj.RSNFFunct();
 		}
 		if(col.gameObject.tag == "PAS1") {

@@ -788,8 +788,8 @@ public class MyGameManager : MonoBehaviour
 		// above speed 10, and indicatorBool is not disabled by a trigger.
 		if((indicatorBool &&indicatorBool3 && FrontWheel.wheelCollider.steerAngle>20 &&CurrentSpeed>10 )|| (indicatorBool &&indicatorBool2 &&FrontWheel.wheelCollider.steerAngle<-20 && CurrentSpeed>10)){
 			
-			// The turn must be held: the timer builds across frames and acts only past 0.4 s, so a
-			// brief wheel twitch does not count.
+			// The turn must be held: the timer builds across frames, restarts when the turn lapses
+			// and acts only past 0.4 s, so a brief wheel twitch does not count.
 			IndicatorTimer+=Time.deltaTime;
 			if(IndicatorTimer>0.4f){
 				// Calling the toggle of the active side switches that indicator off, and it pays
@@ -813,6 +813,9 @@ public class MyGameManager : MonoBehaviour
 					IndicatorTimer=0f;
 				}
 			}
+		}
+		else{
+			IndicatorTimer=0f;
 		}
 
 		

@@ -74,8 +74,8 @@ public class Pedestrians : MonoBehaviour
     }
 
     /// <summary>
-    /// The box name counts walkers inside: PNo for none, PYes for one, PYesYes for two. AIMove
-    /// stops for either of the last two.
+    /// The box name counts walkers inside: PNo for none, PYes for one, and one more "Yes" for each
+    /// further walker. AIMove stops for any name but PNo.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
@@ -85,9 +85,9 @@ public class Pedestrians : MonoBehaviour
             {
                 col.gameObject.name = "PYes";
             }
-            else if (col.gameObject.name == "PYes")
+            else if (col.gameObject.name.StartsWith("PYes"))
             {
-                col.gameObject.name = "PYesYes";
+                col.gameObject.name += "Yes";
             }
         }
     }
@@ -99,9 +99,9 @@ public class Pedestrians : MonoBehaviour
     {
         if (col.gameObject.tag == "PBox")
         {
-            if (col.gameObject.name == "PYesYes")
+            if (col.gameObject.name.StartsWith("PYesYes"))
             {
-                col.gameObject.name = "PYes";
+                col.gameObject.name = col.gameObject.name.Remove(col.gameObject.name.Length - 3);
             }
             else if (col.gameObject.name == "PYes")
             {

@@ -384,6 +384,12 @@ public class DriveTests : Play
         Assert.False(Shown(m.Levels[0]) || Shown(m.DirectionArrow) || Shown(m.MistakesObject));
         var labels = Engine.Objects.Where(go => go.name == "Text").Select(go => go.GetComponent<Text>().text).ToList();
         Assert.Equal(19, labels.Count(t => t == "Sam"));
+        var twin = UnityEngine.Object.Instantiate(Car, Car.transform.position, Quaternion.identity);
+        twin.name = Car.name;
+        var label = twin.transform.Find("Canvas/Name/Text").GetComponent<Text>();
+        label.text = "";
+        Do("wait 0.02");
+        Assert.Equal("Sam", label.text);
         Scores(0, "tap MyGameManager.seatbeltFucntion");
         Do("tap MyGameManager.MainMenu");
         Assert.Equal(ConnectionState.Disconnected, PhotonNetwork.connectionState);

@@ -172,6 +172,10 @@ namespace UnityEngine
         /// <summary>Moves along the local axes.</summary>
         public void Translate(Vector3 translation) => position += rotation * translation;
 
+        /// <summary>A child by a path of names below this transform, active or not; null if none.</summary>
+        public Transform Find(string path) =>
+            path.Split('/').Aggregate(this, (t, name) => t?.children.FirstOrDefault(c => c.gameObject.name == name));
+
         /// <summary>Keeps the world position and rotation.</summary>
         public void SetParent(Transform newParent)
         {
